@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Nengou
 {
@@ -74,6 +75,7 @@ namespace Nengou
                 Int32 iseireki = value;
                 this.gseireki = iseireki;
                 this.gseireki_y4 = iseireki / 10000;
+                DateTime.TryParseExact(iseireki.ToString("D8"), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out this.gdate);
                 this.gwarekinen = this.seireki_wareki_proc(iseireki);
             }
         }
@@ -82,7 +84,8 @@ namespace Nengou
         private Int32 gseireki_y4 = -1;
         private DateTime gdate;
         /// <summary>
-        /// Returns default(DateTime) while the stored yyyymmdd value is negative.
+        /// Returns default(DateTime) while the stored yyyymmdd value is negative or is not a calendar
+        /// day, such as 15040230.
         /// </summary>
         public DateTime seireki_d
         {
@@ -127,8 +130,8 @@ namespace Nengou
             }
             set
             {
-                // Assigning runs a lookup that overwrites the date, the era index and possibly the
-                // court setting. An unknown name sets them to 0 and -1.
+                // Assigning runs a lookup that overwrites the date, the era year (1), the era index
+                // and possibly the court setting. An unknown name sets them to 0, 0 and -1.
                 wareki_seireki_proc(value); // 元号は西暦に変換 (戻り値は不要)
             }
         }
@@ -172,6 +175,7 @@ namespace Nengou
                 {
                     this.gseireki = this.cseireki[ix];
                 }
+                this.gwarekinen = 1;
 
                 // Picking a court-specific era also switches the court setting, so later date
                 // conversions follow the same court. Codes 10 and 22 leave the setting unchanged.
@@ -186,6 +190,7 @@ namespace Nengou
 
                 rc = this.gseireki;
             }
+            DateTime.TryParseExact(this.gseireki.ToString("D8"), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out this.gdate);
 
             return rc;
         }
@@ -327,7 +332,7 @@ namespace Nengou
                            16240230, 16441216, 16480215, 16520918, 16550413, 16580723, 16610425, 16730921, 16810929, 16840221,
                            16880930, 17040313, 17110425, 17160622, 17360428, 17410227, 17440221, 17480712, 17511027, 17640602,
                            17721116, 17810402, 17890125, 18010205, 18040211, 18180422, 18301210, 18441202, 18480228, 18541127,
-                           18600318, 18610219, 18640220, 18650407, 18680908, 19120730, 19261225, 19890108
+                           18600318, 18610219, 18640220, 18650407, 18680908, 19120730, 19261225, 19890108, 20190501
                          };
 
         // 南北朝対応 区分 10:その他 20:北朝 21:南朝 22:南北朝共通
@@ -355,7 +360,7 @@ namespace Nengou
                    10, 10, 10, 10, 10, 10, 10, 10, 10, 10,
                    10, 10, 10, 10, 10, 10, 10, 10, 10, 10,
                    10, 10, 10, 10, 10, 10, 10, 10, 10, 10,
-                   10, 10, 10, 10, 10, 10, 10, 10
+                   10, 10, 10, 10, 10, 10, 10, 10, 10
                  };
 
 
@@ -384,7 +389,7 @@ namespace Nengou
                        "寛永", "正保", "慶安", "承応", "明暦", "万治", "寛文", "延宝", "天和", "貞享",
                        "元禄", "宝永", "正徳", "享保", "元文", "寛保", "延享", "寛延", "宝暦", "明和",
                        "安永", "天明", "寛政", "享和", "文化", "文政", "天保", "弘化", "嘉永", "安政",
-                       "万延", "文久", "元治", "慶応", "明治", "大正", "昭和", "平成"
+                       "万延", "文久", "元治", "慶応", "明治", "大正", "昭和", "平成", "令和"
                      };
         // 元号カタカナ
         private string[] cwarekikana = { "タイカ", "ハクチ", "シュチョウ", "タイホウ", "キョウウン", "ワドウ", "レイキ", "ヨウロウ", "ジンキ", "テンピョウ",
@@ -411,7 +416,7 @@ namespace Nengou
                            "カンエイ", "ショウホウ", "ケイアン", "ジョウオウ", "メイリャク", "マンジ", "カンブン", "エンポウ", "テンナ", "ジョウキョウ",
                            "ゲンロク", "ホウエイ", "ショウトク", "キョウホウ", "ゲンブン", "カンホウ", "エンキョウ", "カンエン", "ホウリャク", "メイワ",
                            "アンエイ", "テンメイ", "カンセイ", "キョウワ", "ブンカ", "ブンセイ", "テンポウ", "コウカ", "カエイ", "アンセイ",
-                           "マンエン", "ブンキュウ", "ゲンジ", "ケイオウ", "メイジ", "タイショウ", "ショウワ", "ヘイセイ"
+                           "マンエン", "ブンキュウ", "ゲンジ", "ケイオウ", "メイジ", "タイショウ", "ショウワ", "ヘイセイ", "レイワ"
                          };
     }
 }

@@ -13,6 +13,11 @@ namespace Nengou.Tests
             nen.seireki = 20190430;
             Assert.Equal("平成", nen.wareki);
             Assert.Equal(31, nen.warekinen);
+            Assert.Equal(new DateTime(2019, 4, 30), nen.seireki_d);
+
+            nen.seireki = 20190501;
+            Assert.Equal("令和", nen.wareki);
+            Assert.Equal(1, nen.warekinen);
 
             Assert.Equal(1, nen.seireki_henkan(19261225));
             Assert.Equal("昭和", nen.wareki);
@@ -36,6 +41,7 @@ namespace Nengou.Tests
             nengou nen = new nengou();
             nen.wareki = "明治";
             Assert.Equal(18680908, nen.seireki);
+            Assert.Equal(new DateTime(1868, 9, 8), nen.seireki_d);
             Assert.Equal(18650407, nen.wareki_henkan("慶応"));
             Assert.Equal(12350919, nen.wareki_henkan("嘉禎"));
         }
@@ -93,7 +99,7 @@ namespace Nengou.Tests
             nengou nen = new nengou();
             Assert.Equal(1, nen.seireki_henkan(6450600));
             Assert.Equal("大化", nen.wareki);
-            Assert.Equal(211, nen.seireki_henkan(21991231));
+            Assert.Equal(181, nen.seireki_henkan(21991231));
 
             foreach (Int32 iy4mmdd in new Int32[] { 6450599, 22000000 })
             {
