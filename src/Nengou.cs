@@ -22,8 +22,7 @@ namespace Nengou
         {
             get
             {
-                int rc = this.gnanbokucyo;
-                return rc;
+                return this.gnanbokucyo;
             }
             set
             {
@@ -44,8 +43,7 @@ namespace Nengou
         {
             get
             {
-                bool rc = this.gsokyu;
-                return rc;
+                return this.gsokyu;
             }
             set
             {
@@ -72,11 +70,10 @@ namespace Nengou
             }
             set
             {
-                Int32 iseireki = value;
-                this.gseireki = iseireki;
-                this.gseireki_y4 = iseireki / 10000;
-                DateTime.TryParseExact(iseireki.ToString("D8"), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out this.gdate);
-                this.gwarekinen = this.seireki_wareki_proc(iseireki);
+                this.gseireki = value;
+                this.gseireki_y4 = value / 10000;
+                DateTime.TryParseExact(value.ToString("D8"), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out this.gdate);
+                this.gwarekinen = this.seireki_wareki_proc(value);
             }
         }
 
@@ -141,12 +138,11 @@ namespace Nengou
         {
             Int32 rc = 0;
             Int32 ix = 0;
-            Int32 len = cwareki.Length;
 
             // The scan runs from the end, so when a name occurs twice the later entry is the one
             // found. If nothing matches, the loop exits with ix = -1, which is kept as "not
             // found".
-            for (ix = len - 1; ix >= 0; ix--)
+            for (ix = this.cwareki.Length - 1; ix >= 0; ix--)
             {
                 // CompareTo is culture-sensitive, and a null argument throws here.
                 if (iwareki.CompareTo(cwareki[ix]) == 0)
@@ -199,8 +195,7 @@ namespace Nengou
         public Int32 wareki_henkan(string iwareki)
         {
             // Returns the date as yyyymmdd, or 0 when the name is unknown.
-            Int32 rc = this.wareki_seireki_proc(iwareki);
-            return rc;
+            return this.wareki_seireki_proc(iwareki);
         }
 
         // 和暦年
@@ -209,8 +204,7 @@ namespace Nengou
         {
             get
             {
-                Int32 rc = this.gwarekinen;
-                return rc;
+                return this.gwarekinen;
             }
         }
 
@@ -232,11 +226,9 @@ namespace Nengou
         // 西暦から和暦への変換
         public Int32 seireki_henkan(Int32 iy4mmdd)
         {
-            Int32 rc = 0;
             // Returns the era year, or 0 when the date is out of range or matches no era. The era
             // name is then read from wareki.
-            rc = this.seireki_wareki_proc(iy4mmdd);
-            return rc;
+            return this.seireki_wareki_proc(iy4mmdd);
         }
 
         private Int32 seireki_wareki_proc(Int32 iy4mmdd)
